@@ -105,4 +105,137 @@ namespace Sollano.W7S.PPWcxfNetLib
 
         public List<String> m_Other = new List<String>();
     }
+
+    public class PPWcxf_Field_DateType
+    {
+        public int m_Year;
+
+        public int m_Month;
+
+        public int m_Day;
+
+        public int m_Hour;
+
+        public int m_Minute;
+
+        public int m_Second;
+    }
+
+    public class PPWcxf_Field_Name
+    {
+        public String m_Name_Full = "";
+
+        public String m_Name_First = "";
+
+        public String m_Name_Middle = "";
+
+        public String m_Name_Last = "";
+
+        public String m_Name_PhoneticFull = "";
+
+        public String m_Name_PhoneticFirst = "";
+
+        public String m_Name_PhoneticMiddle = "";
+
+        public String m_Name_PhoneticLast = "";
+
+        public String m_Name_Prefix = "";
+
+        public String m_Name_Suffix = "";
+    }
+
+    public class PPWcxf_Field_Company
+    {
+        public String m_Company_Name = "";
+
+        public String m_Company_Phonetic = "";
+    }
+
+    public class PPWcxf_Field_Phone
+    {
+        public List<String> m_Phone_Work = new List<String>();
+
+        public List<String> m_Phone_Home = new List<String>();
+
+        public List<String> m_Phone_Other = new List<String>();
+
+        public List<String> m_Phone_Mobile = new List<String>();
+
+        public List<String> m_Phone_Main = new List<String>();
+
+        public List<String> m_Phone_Primary = new List<String>();
+
+        public List<String> m_Phone_iPhone = new List<String>();
+
+        public List<String> m_Phone_Pager = new List<String>();
+
+        public List<String> m_Phone_WorkFax = new List<String>();
+
+        public List<String> m_Phone_HomeFax = new List<String>();
+
+        public List<String> m_Phone_OtherFax = new List<String>();
+
+        public List<String> m_Phone_GoogleVoice = new List<String>();
+    }
+
+    public class PPWcxf_Field_Address
+    {
+        public List<PPWcxf_Field_AddressL3> m_Work = new List<PPWcxf_Field_AddressL3>();
+
+        public List<PPWcxf_Field_AddressL3> m_Home = new List<PPWcxf_Field_AddressL3>();
+
+        public List<PPWcxf_Field_AddressL3> m_Other = new List<PPWcxf_Field_AddressL3>();
+    }
+
+    public class PPWcxf_Field_AddressL3
+    {
+        public String m_Street = "";
+
+        public String m_City = "";
+
+        public String m_State = "";
+
+        public String m_ZIP = "";
+
+        public String m_Country = "";
+
+        public String m_CountryCode = "";
+
+        public String m_GPS = "";
+
+        public int m_Format;
+    }
+
+    public class PPWcxf_Field_Email
+    {
+        public List<String> m_Work = new List<String>();
+
+        public List<String> m_Home = new List<String>();
+
+        public List<String> m_Other = new List<String>();
+    }
+
+    public class PPWcxf_Field_IML3
+    {
+        public List<String> m_AIM = new List<String>();
+
+        public List<String> m_YahooMessenger = new List<String>();
+
+        public List<String> m_MSN = new List<String>();
+
+        public List<String> m_ICQ = new List<String>();
+
+        public List<String> m_Jabber = new List<String>();
+
+        public List<String> m_QQ = new List<String>();
+
+        public List<String> m_GoogleTalk = new List<String>();
+    }
+
+    public class PPWcxf_Field_Date
+    {
+        public List<PPWcxf_Field_DateType> m_Anniversary = new List<PPWcxf_Field_DateType>();
+
+        public List<PPWcxf_Field_DateType> m_Other = new List<PPWcxf_Field_DateType>();
+    }
 }
