@@ -84,6 +84,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                 Internal_Proc_Name(fileH, ref oneRecord);
                 Internal_Proc_NickName(fileH, ref oneRecord);
                 Internal_Proc_Position(fileH, ref oneRecord);
+                Internal_Proc_Department(fileH, ref oneRecord);
                 Internal_Proc_Company(fileH, ref oneRecord);
                 Internal_Proc_Phone(fileH, ref oneRecord);
                 Internal_Proc_Skype(fileH, ref oneRecord);
