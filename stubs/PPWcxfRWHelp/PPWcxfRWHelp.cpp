@@ -143,9 +143,11 @@ static int AddListText(Node* obj, WStr wType, WStr v)
     return v ? AddText(Child(obj, wType), "s", v) : 0;
 }
 
-static int SetText(Node* c, WStr v)
+// Sets the text of parent's child named tag, making the child when it isn't there.
+template <class T> static int SetText(Node* parent, T tag, WStr v)
 {
-    if (!c || !v)
+    Node* c = v ? Child(parent, tag) : nullptr;
+    if (!c)
     {
         return 0;
     }
@@ -431,8 +433,8 @@ void* GetGlobal_kWCXF_R_FileCreateTimeObject(void* fileH) { return Find(Root(fil
 
 int SetGlobal_kWCXF_R_CardCount(void* fileH, int iCount) { return SetNums(Child(Root(fileH), "CardCount"), iCount, 0, 0, 0, 0, 0); }
 int SetGlobal_kWCXF_R_FormatVersion(void* fileH, int iVersion) { return SetNums(Child(Root(fileH), "FormatVersion"), iVersion, 0, 0, 0, 0, 0); }
-int SetGlobal_kWCXF_R_Generator(void* fileH, WStr strData) { return strData ? SetText(Child(Root(fileH), "Generator"), strData) : 0; }
-int SetGlobal_kWCXF_R_FileID(void* fileH, WStr strData) { return strData ? SetText(Child(Root(fileH), "FileID"), strData) : 0; }
+int SetGlobal_kWCXF_R_Generator(void* fileH, WStr strData) { return SetText(Root(fileH), "Generator", strData); }
+int SetGlobal_kWCXF_R_FileID(void* fileH, WStr strData) { return SetText(Root(fileH), "FileID", strData); }
 
 int SetGlobal_kWCXF_R_FileCreateTime(void* fileH, int iYear, int iMonth, int iDay, int iHour, int iMinute, int iSecond)
 {
@@ -570,12 +572,12 @@ int PPWcxfRec_Add_UnifiedBusinessNumber(void* inRec, WStr wValue) { return AddTe
 int PPWcxfRec_Add_Children(void* inRec, WStr wValue) { return AddText(Rec(inRec), "kWCXF_CDL1_Children", wValue); }
 int PPWcxfRec_Add_Spouse(void* inRec, WStr wValue) { return AddText(Rec(inRec), "kWCXF_CDL1_Spouse", wValue); }
 
-int PPWcxfRec_Set_UniqueID(void* inRec, WStr inBufferW) { return inBufferW ? SetText(Child(Rec(inRec), "UniqueID"), inBufferW) : 0; }
-int PPWcxfRec_Set_Note(void* inRec, WStr wValue) { return wValue ? SetText(Child(Rec(inRec), "Note"), wValue) : 0; }
-int PPWcxfRec_Set_BloodType(void* inRec, WStr wValue) { return wValue ? SetText(Child(Rec(inRec), "BloodType"), wValue) : 0; }
-int PPWcxfRec_Set_Sex(void* inRec, WStr wValue) { return wValue ? SetText(Child(Rec(inRec), "Sex"), wValue) : 0; }
-int PPWcxfRec_Set_Horoscope(void* inRec, WStr wValue) { return wValue ? SetText(Child(Rec(inRec), "Horoscope"), wValue) : 0; }
-int PPWcxfRec_Set_Education(void* inRec, WStr wValue) { return wValue ? SetText(Child(Rec(inRec), "Education"), wValue) : 0; }
+int PPWcxfRec_Set_UniqueID(void* inRec, WStr inBufferW) { return SetText(Rec(inRec), "UniqueID", inBufferW); }
+int PPWcxfRec_Set_Note(void* inRec, WStr wValue) { return SetText(Rec(inRec), "Note", wValue); }
+int PPWcxfRec_Set_BloodType(void* inRec, WStr wValue) { return SetText(Rec(inRec), "BloodType", wValue); }
+int PPWcxfRec_Set_Sex(void* inRec, WStr wValue) { return SetText(Rec(inRec), "Sex", wValue); }
+int PPWcxfRec_Set_Horoscope(void* inRec, WStr wValue) { return SetText(Rec(inRec), "Horoscope", wValue); }
+int PPWcxfRec_Set_Education(void* inRec, WStr wValue) { return SetText(Rec(inRec), "Education", wValue); }
 
 int PPWcxfRec_Set_RecogLang(void* inRec, int iFB, int iValue)
 {
@@ -612,9 +614,9 @@ int PPWcxfRec_Set_FrontImage(void* inRec, const unsigned char* memPtr, int iSize
 int PPWcxfRec_Set_BackImage(void* inRec, const unsigned char* memPtr, int iSize) { return SetBytes(Rec(inRec), "BackImage", memPtr, iSize); }
 int PPWcxfRec_Set_PhotoImage(void* inRec, const unsigned char* memPtr, int iSize) { return SetBytes(Rec(inRec), "PhotoImage", memPtr, iSize); }
 
-int PPWcxfRec_SetObj_NameValue(void* nameObjPtr, WStr wType, WStr wValue) { return wValue ? SetText(Child(Rec(nameObjPtr), wType), wValue) : 0; }
-int PPWcxfRec_SetObj_CompanyValue(void* companyObjPtr, WStr wType, WStr wValue) { return wValue ? SetText(Child(Rec(companyObjPtr), wType), wValue) : 0; }
-int PPWcxfRec_SetObjData_AddressL3(void* l3objPtr, WStr wType, WStr wValue) { return wValue ? SetText(Child(Rec(l3objPtr), wType), wValue) : 0; }
+int PPWcxfRec_SetObj_NameValue(void* nameObjPtr, WStr wType, WStr wValue) { return SetText(Rec(nameObjPtr), wType, wValue); }
+int PPWcxfRec_SetObj_CompanyValue(void* companyObjPtr, WStr wType, WStr wValue) { return SetText(Rec(companyObjPtr), wType, wValue); }
+int PPWcxfRec_SetObjData_AddressL3(void* l3objPtr, WStr wType, WStr wValue) { return SetText(Rec(l3objPtr), wType, wValue); }
 
 int PPWcxfRec_SetObjData_PPDate(void* inPPDateObjPtr, int iType, int iValue)
 {
