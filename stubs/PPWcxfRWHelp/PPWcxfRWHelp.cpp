@@ -301,17 +301,12 @@ static void Save(FILE* f, Node* n)
     }
 }
 
-// Reads the node on lines[i] and its children into parent; false when the line is not one Save wrote.
-static bool Load(const std::vector<std::string>& lines, size_t& i, Node* parent)
+static std::vector<std::string> Split(const std::string& s, char sep)
 {
-    if (i >= lines.size())
-    {
-        return false;
-    }
     std::vector<std::string> part(1);
-    for (char c : lines[i++])
+    for (char c : s)
     {
-        if (c == '\t')
+        if (c == sep)
         {
             part.push_back("");
         }
@@ -320,6 +315,17 @@ static bool Load(const std::vector<std::string>& lines, size_t& i, Node* parent)
             part.back() += c;
         }
     }
+    return part;
+}
+
+// Reads the node on lines[i] and its children into parent; false when the line is not one Save wrote.
+static bool Load(const std::vector<std::string>& lines, size_t& i, Node* parent)
+{
+    if (i >= lines.size())
+    {
+        return false;
+    }
+    std::vector<std::string> part = Split(lines[i++], '\t');
     if (part.size() != 5 || part[1].empty() || part[3].size() % 2 != 0)
     {
         return false;
@@ -382,23 +388,17 @@ void* OpenWCXFFile(WStr fileName, unsigned int mode)
         return nullptr;
     }
     FILE* in = fopen(path.c_str(), "rb");
-    std::vector<std::string> lines(1);
+    std::string content;
     int c;
     while (in && (c = fgetc(in)) != EOF)
     {
-        if (c == '\n')
-        {
-            lines.push_back("");
-        }
-        else
-        {
-            lines.back() += (char)c;
-        }
+        content += (char)c;
     }
     if (in)
     {
         fclose(in);
     }
+    std::vector<std::string> lines = Split(content, '\n');
     lines.pop_back();
     bool ok = in && !lines.empty() && lines[0] == kHeader;
     for (size_t i = 1; ok && i < lines.size();)
