@@ -134,6 +134,7 @@ namespace Sollano.W7S.PPWcxfNetLib
         public int WriteOneCard(IntPtr fileH, ref PPWcxfRecord oneRecord)
         {
             IntPtr oneInstRecord = IntPtr.Zero;
+            int ret = 0;
 
 
             if (oneRecord != null)
@@ -177,12 +178,12 @@ namespace Sollano.W7S.PPWcxfNetLib
                 Internal_Write_BackImage(oneInstRecord, ref oneRecord);
                 Internal_Write_PhotoImage(oneInstRecord, ref oneRecord);
 
-                PPWcxfNativeDll.WriteOneCardData(fileH, oneInstRecord);
+                ret = PPWcxfNativeDll.WriteOneCardData(fileH, oneInstRecord);
                     PPWcxfNativeDll.PPWcxf_FreeWCXFRecord(oneInstRecord);
                 }
             }
 
-            return 0;
+            return ret;
         }
 
 
