@@ -409,7 +409,7 @@ namespace Sollano.W7S.PPWcxfNetLib
             IntPtr tmpCDL2;
             int tmpCount;
             int j;
-            int alocSucc = 0;
+            int allocSucc = 0;
 
             for (i = 0; i < cnt; i++)
             {
@@ -419,7 +419,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                     oneTmp = new PPWcxf_Field_Phone();
                     if (oneTmp != null)
                     {
-                        alocSucc = 0;
+                        allocSucc = 0;
                         tmpCount = PPWcxfNativeDll.GetPhoneDetailField_Count( tmpField, "kWCXF_CDL2_Phone_Work" );
                         if (tmpCount > 0)
                         {
@@ -430,7 +430,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Work.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -446,7 +446,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Home.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -462,7 +462,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Other.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -478,7 +478,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Mobile.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -494,7 +494,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Main.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -510,7 +510,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Primary.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -526,7 +526,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_iPhone.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -542,7 +542,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_Pager.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -558,7 +558,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_WorkFax.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -574,7 +574,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_HomeFax.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -590,7 +590,7 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_OtherFax.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
@@ -606,12 +606,12 @@ namespace Sollano.W7S.PPWcxfNetLib
                                 if (ret == 1)
                                 {
                                     oneTmp.m_Phone_GoogleVoice.Add(text.ToString());
-                                    alocSucc = 1;
+                                    allocSucc = 1;
                                 }
                             }
 
                         }
-                        if (alocSucc == 1)
+                        if (allocSucc == 1)
                         {
                             oneRecord.m_Phone.Add(oneTmp);
                         }
@@ -2355,7 +2355,7 @@ namespace Sollano.W7S.PPWcxfNetLib
             int i;
             int j;
             PPWcxf_Field_Address oneTmp;
-            PPWcxf_Field_AddressL3 oneAdrsLvl2;
+            PPWcxf_Field_AddressL3 oneAdrsL3;
             IntPtr adsInst = IntPtr.Zero;
             IntPtr adsL3Inst = IntPtr.Zero;
 
@@ -2370,13 +2370,13 @@ namespace Sollano.W7S.PPWcxfNetLib
                         j = 0;
                         for (; j < oneTmp.m_Work.Count; j++)
                         {
-                            oneAdrsLvl2 = oneTmp.m_Work[j];
-                            if (oneAdrsLvl2 != null)
+                            oneAdrsL3 = oneTmp.m_Work[j];
+                            if (oneAdrsL3 != null)
                             {
                                 adsL3Inst = PPWcxfNativeDll.PPWcxfRec_CreateObj_AddressL3();
                                 if (adsL3Inst != IntPtr.Zero)
                                 {
-                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsLvl2);
+                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsL3);
                                     PPWcxfNativeDll.PPWcxfRec_AddObjData_Address(oneInstRecord, adsInst, adsL3Inst, "kWCXF_CDL2_Address_Work");
                                 }
                             }
@@ -2385,13 +2385,13 @@ namespace Sollano.W7S.PPWcxfNetLib
                         j = 0;
                         for (; j < oneTmp.m_Home.Count; j++)
                         {
-                            oneAdrsLvl2 = oneTmp.m_Home[j];
-                            if (oneAdrsLvl2 != null)
+                            oneAdrsL3 = oneTmp.m_Home[j];
+                            if (oneAdrsL3 != null)
                             {
                                 adsL3Inst = PPWcxfNativeDll.PPWcxfRec_CreateObj_AddressL3();
                                 if (adsL3Inst != IntPtr.Zero)
                                 {
-                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsLvl2);
+                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsL3);
                                     PPWcxfNativeDll.PPWcxfRec_AddObjData_Address(oneInstRecord, adsInst, adsL3Inst, "kWCXF_CDL2_Address_Home");
                                 }
                             }
@@ -2400,13 +2400,13 @@ namespace Sollano.W7S.PPWcxfNetLib
                         j = 0;
                         for (; j < oneTmp.m_Other.Count; j++)
                         {
-                            oneAdrsLvl2 = oneTmp.m_Other[j];
-                            if (oneAdrsLvl2 != null)
+                            oneAdrsL3 = oneTmp.m_Other[j];
+                            if (oneAdrsL3 != null)
                             {
                                 adsL3Inst = PPWcxfNativeDll.PPWcxfRec_CreateObj_AddressL3();
                                 if (adsL3Inst != IntPtr.Zero)
                                 {
-                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsLvl2);
+                                    Internal_Write_Address_Copy_L3(adsL3Inst, ref oneAdrsL3);
                                     PPWcxfNativeDll.PPWcxfRec_AddObjData_Address(oneInstRecord, adsInst, adsL3Inst, "kWCXF_CDL2_Address_Other");
                                 }
                             }
